@@ -1,0 +1,12 @@
+using System;
+
+namespace IxlaBex
+{
+    internal class CurveSelectionExeption : Exception
+    {
+        public CurveSelectionExeption()
+            : base()
+        {
+        }
+    }
+}

@@ -1,0 +1,47 @@
+using ZwSoft.ZwCAD.Runtime;
+using ZwSoft.ZwCAD.EditorInput;
+
+using ZWLibrary;
+
+namespace IxlaBex.commands
+{
+
+    /// <summary>
+    /// Inserts additional symbols; the static mem keeps the last template and size between command
+    /// runs.
+    /// </summary>
+    public class AdditionalSymbolsInser_cmd : SymbolInsert_cmd
+    {
+        /// <summary>
+        /// Default size 1.0 with no template chosen before the first run.
+        /// </summary>
+        static TemplateSelectorSelectedParams mem = new TemplateSelectorSelectedParams() { Size = 1.0, Selected = "" };
+
+        private AdditionalSymbolsInser_cmd(TemplateSelectorSelectedParams mem) :
+            base(
+                    new AdditionalSymbolsTemplateSelector(mem),
+                    Label.Get("IDS_AdditionalSymbolsInsert_PickThePoint_Prompt"))
+        {
+
+        }
+        [CommandMethod("IxlaBex:Symbols")]
+        public static void InsertNotch_Start()
+        {
+            var create = new AdditionalSymbolsInser_cmd(mem);
+            ErrorStatus result = create.Initialize();
+            if (result != ErrorStatus.OK)
+            {
+                return;
+            }
+            create.Evaluate();
+            // Finalize runs even when Evaluate does not finish its work.
+            create.Finalize();
+        }
+
+        protected override void saveMem()
+        {
+            // Stores the params back so the next command run starts with them.
+            mem = _templateSelector.Params;
+        }
+    }
+}

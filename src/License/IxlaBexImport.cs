@@ -1,0 +1,14 @@
+namespace License
+{
+    public class IxlaBexImport : ModuleComponent
+    {
+        public override string ToString()
+        {
+            return "Import";
+        }
+        public override string GetHash()
+        {
+            return "I";
+        }
+    }
+}
