@@ -1,7 +1,4 @@
-using ZwSoft.ZwCAD.GraphicsInterface;
-using Custom_apletki;
 using Aktywator;
-using RzutyZespolow;
 using System.Security;
 using System.Security.Cryptography;
 using System.Windows.Forms;
@@ -11,10 +8,8 @@ using System.Windows.Forms;
 
 using ZwSoft.ZwCAD.DatabaseServices;
 using ZwSoft.ZwCAD.Geometry;
-using GmZw;
 using ZwSoft.ZwCAD.EditorInput;
 
-using ZC_Plugin.Alerty;
 using License;
 
 
@@ -24,6 +19,7 @@ using License;
 
 namespace Aktywator
 {
+    using IxlaBex = License.IxlaBex;
     /// <summary>
     /// Each entry binds one product to one release by passing the product first and the version
     /// second to Apka's constructor. Both objects are created anew for every instance, so no two

@@ -2,6 +2,7 @@ using License;
 
 namespace Aktywator
 {
+    using IxlaBex = License.IxlaBex;
     /// <summary>
     /// Each preset binds one product, one release year and one module. The hash of every part feeds
     /// the activation code, so changing any argument changes which codes match this edition.

@@ -6,7 +6,7 @@ namespace IxlaBex
     /// Install location from the registry key for app and version; when the plain key has no Path,
     /// the "Full" subkey is read.
     /// </summary>
-    public class InstalledModule
+    public class Base_Module
     {
         public string Path
         {
@@ -20,6 +20,17 @@ namespace IxlaBex
                 }
 
                 return UserPC.Rejestr.Read("SOFTWARE\\SZANSA\\" + apka.GetApp().ToString() + "\\" + apka.GetVersion().ToString() + "\\Full", "Path");
+            }
+        }
+
+        /// <summary>
+        /// The folder that holds Construction.ini: the install folder with a trailing backslash.
+        /// </summary>
+        public string ConfigPath
+        {
+            get
+            {
+                return this.Path + "\\";
             }
         }
 

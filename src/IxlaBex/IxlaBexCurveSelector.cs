@@ -6,13 +6,13 @@ using ZWLibrary;
 
 namespace IxlaBex
 {
-    public class IxlaBexCurveSelector
+    public static class IxlaBexCurveSelector
     {
         /// <summary>
         /// Returns the curve on the given size whose end size points match the given curve, or
         /// ObjectId.Null if none does.
         /// </summary>
-        internal static ObjectId GetCorespondingOnSize(ObjectId objectId, string size, Transaction tr)
+        internal static ObjectId GetCorespondingOnSize(this ObjectId objectId, string size, Transaction tr)
         {
             ZwSoft.ZwCAD.DatabaseServices.Curve entity = (ZwSoft.ZwCAD.DatabaseServices.Curve)tr.GetObject(objectId, OpenMode.ForRead);
             // The matching form is the source entity's form name at the requested size.

@@ -67,7 +67,7 @@ namespace IxlaBex {
             handlerQ.Set(notch);
           }
           handlerQ.UnLockhandler();
-        } catch (Exception e) {
+        } catch (System.Exception e) {
           // A cancelled command ends the pass quietly; other errors are printed and the loop
           // continues.
           if (!(e is CommandCanceledException))
@@ -141,7 +141,7 @@ namespace IxlaBex {
         jigRot.Evaluate();
         Angle = jigRot.Angle;
         _notches.SetAngle(Angle);
-      } catch (Exception e) {
+      } catch (System.Exception e) {
         ZWPrinter.Print(e);
       }
     }

@@ -27,7 +27,7 @@ namespace IxlaBex {
       }
 
       try {
-        var curve = (Curve)_tr.GetObject(BaseCurve, OpenMode.ForRead);
+        var curve = (ZwSoft.ZwCAD.DatabaseServices.Curve)_tr.GetObject(BaseCurve, OpenMode.ForRead);
         if (curve != null) {
           var form = new ByEntityFormSelector(curve).Form();
           if (form != null) {
@@ -63,7 +63,7 @@ namespace IxlaBex {
 
     protected Point3d insertionPoint {
       get {
-        Curve curve = (Curve)_tr.GetObject(BaseCurve, OpenMode.ForRead);
+        ZwSoft.ZwCAD.DatabaseServices.Curve curve = (ZwSoft.ZwCAD.DatabaseServices.Curve)_tr.GetObject(BaseCurve, OpenMode.ForRead);
         if (curve == null)
           return new Point3d();
         
@@ -76,7 +76,7 @@ namespace IxlaBex {
     /// Turns BaseParam and Distance into the parameter on this curve where the notch goes; a
     /// negative distance, one longer than the curve, or any error gives 0.
     /// </summary>
-    private double recalculatedParam(Curve crv) {
+    private double recalculatedParam(ZwSoft.ZwCAD.DatabaseServices.Curve crv) {
       try {
         var param1 = crv.StartParam;
         var param2 = crv.EndParam;

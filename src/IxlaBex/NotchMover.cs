@@ -15,7 +15,7 @@ namespace IxlaBex {
     public Point3d newPosition {
       get {
         // Reading this property commits the transaction it was given.
-        var point = ((Curve)_tr.GetObject(BaseCurve, OpenMode.ForRead)).GetPointAtDist(Distance);
+        var point = ((ZwSoft.ZwCAD.DatabaseServices.Curve)_tr.GetObject(BaseCurve, OpenMode.ForRead)).GetPointAtDist(Distance);
         _tr.Commit();
         return point;
       }

@@ -18,7 +18,7 @@ namespace IxlaBex
     private DwgListView Previews_list;
     private Button OK;
     private TextBox SizeSelector;
-    private Label Size_Label;
+    private System.Windows.Forms.Label Size_Label;
 
     public string DefaultPath { get; set; }
     public string Selected { get; set; }

@@ -19,8 +19,8 @@ namespace Library
         {
             if (x > 0) return Math.Atan(y / x);
             else if (x < 0) return Math.Atan(y / x) - Math.PI;
-            else if (y > 0) return Math.PI;
-            else if (y < 0) return -Math.PI;
+            else if (y > 0) return Math.PI / 2;
+            else if (y < 0) return -Math.PI / 2;
             else return 0;
         }
 
