@@ -36,12 +36,10 @@ namespace IxlaBex
             // The hidden columns carry what OnCellValueChanged needs to move a notch. Cells are
             // found by these names, so renaming one breaks both SetNotch and the handler.
             int baseCurveIndex = Grid.Columns.Add("IDS_BaseCurve", "IDS_BaseCurve");
-            Grid.Columns[baseCurveIndex].Width = 0;
             Grid.Columns[baseCurveIndex].ValueType = typeof(String);
             Grid.Columns[baseCurveIndex].Visible = false;
 
             int notchIndex = Grid.Columns.Add("IDS_Notch", "IDS_Notch");
-            Grid.Columns[notchIndex].Width = 0;
             Grid.Columns[notchIndex].ValueType = typeof(String);
             Grid.Columns[notchIndex].Visible = false;
 

@@ -24,8 +24,14 @@ namespace ZwSoft.ZwCAD.ApplicationServices
         /// <summary>Null at end of input. The host's windows stay responsive while it waits.</summary>
         internal static string ReadLine()
         {
-            if (_sent.Count > 0) return _sent.Dequeue();
-            TextReader reader = Console.In;
+            string line = _sent.Count > 0 ? _sent.Dequeue() : read(Console.In);
+            // Typed lines that the terminal did not show are echoed, so the command line reads whole.
+            if (line != null && Console.IsInputRedirected) Console.WriteLine(line);
+            return line;
+        }
+
+        static string read(TextReader reader)
+        {
             if (System.Windows.Forms.Application.OpenForms.Count == 0) return reader.ReadLine();
             var line = Task.Run(() => reader.ReadLine());
             while (!line.Wait(20)) System.Windows.Forms.Application.DoEvents();
