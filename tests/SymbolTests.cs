@@ -1,0 +1,55 @@
+using System.Linq;
+using IxlaBex;
+using IxlaBex.commands;
+using Xunit;
+using ZwSoft.ZwCAD.Geometry;
+using ZwSoft.ZwCAD.Runtime;
+
+namespace OblaTro.Tests
+{
+    public class SymbolTests
+    {
+        [Fact]
+        public void SymbolInsidePieceGoesOnEverySizeAndOutsideJoinsNoGroup()
+        {
+            Drawing.Open("front.dwg");
+            var cmd = Drawing.Create<TechnologicalNodes_cmd>();
+            Drawing.ChooseTemplate("T1");
+            Drawing.Run(cmd, "50,60", "500,500");
+
+            var inside = Drawing.Inserts("T1").Where(n => n.Position == new Point3d(50, 60, 0)).ToArray();
+            Assert.True(inside.Single(n => n.Layer == "38~").InGroup("Front|38"));
+            Assert.True(inside.Single(n => n.Layer == "^40~").InGroup("Front|40"));
+            var outside = Drawing.Inserts("T1").Single(n => n.Position == new Point3d(500, 500, 0));
+            Assert.False(outside.InGroup("Front|38") || outside.InGroup("Front|40"));
+        }
+
+        [Fact]
+        public void WithoutLicenceCommandSaysSoAndInsertsNothing()
+        {
+            Drawing.Open("front.dwg");
+            var cmd = Drawing.Create<WashingSymbols_cmd>();
+            var status = (ErrorStatus)typeof(WashingSymbols_cmd).GetMethod("Initialize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(cmd, null);
+            Assert.NotEqual(ErrorStatus.OK, status);
+
+            int before = Drawing.Entities();
+            string printed;
+            using (Drawing.ChooseTemplate("W1"))
+                printed = Drawing.Type(WashingSymbols_cmd.InsertNotch_Start, "50,60");
+            Assert.Contains("licence is not active", printed);
+            Assert.Equal(before, Drawing.Entities());
+        }
+
+        [Fact]
+        public void TemplateDialogClosedWithNothingSelectedInsertsNothing()
+        {
+            Drawing.Open("front.dwg");
+            int before = Drawing.Entities();
+            var cmd = Drawing.Create<NotchInsert_cmd>();
+            Drawing.ChooseTemplate(null);
+            Drawing.Run(cmd, "50,0", "30,0", "10", "50,10");
+
+            Assert.Equal(before, Drawing.Entities());
+        }
+    }
+}
