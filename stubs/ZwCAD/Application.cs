@@ -65,7 +65,6 @@ namespace ZwSoft.ZwCAD.ApplicationServices
         readonly List<Document> _docs = new List<Document>();
         public Document MdiActiveDocument { get; set; }
         public bool IsApplicationContext => false;
-        public int Count => _docs.Count;
 
         /// <summary>Reads the drawing and makes it the active document and the working database.</summary>
         public Document Open(string fileName)

@@ -34,7 +34,7 @@ namespace ZwSoft.ZwCAD.DatabaseServices
         internal ObjectId(DBObject o) { Object = o; }
         public static ObjectId Null => new ObjectId();
         public bool IsNull => Object == null;
-        public bool IsValid => Object != null && !Object.IsErased;
+        public bool IsValid => Object != null;
         public Handle Handle => Object == null ? new Handle(0) : Object.Handle;
         public RXClass ObjectClass => new RXClass(Object == null ? "" : Object.ClassName);
         public Database Database => Object?.Database;
@@ -68,10 +68,8 @@ namespace ZwSoft.ZwCAD.DatabaseServices
         public Database Database { get; internal set; }
         public ObjectId ObjectId => Database == null ? ObjectId.Null : new ObjectId(this);
         public Handle Handle => new Handle(HandleValue);
-        public bool IsErased { get; private set; }
         internal abstract string ClassName { get; }
         public void UpgradeOpen() { }
-        public void Erase() { IsErased = true; }
         public virtual object Clone() { var o = (DBObject)MemberwiseClone(); o.Database = null; o.HandleValue = 0; return o; }
         public void Dispose() { }
     }
@@ -247,7 +245,6 @@ namespace ZwSoft.ZwCAD.DatabaseServices
     public class AttributeCollection : IEnumerable
     {
         internal List<AttributeReference> Items = new List<AttributeReference>();
-        public int Count => Items.Count;
         public IEnumerator GetEnumerator() => Items.Select(a => a.ObjectId).GetEnumerator();
     }
 
@@ -292,7 +289,7 @@ namespace ZwSoft.ZwCAD.DatabaseServices
                 foreach (var a in br.AttributeCollection.Items) if (a.Database != Database) Database.Add(a);
             return entity.ObjectId;
         }
-        public IEnumerator GetEnumerator() => Entities.Where(e => !e.IsErased).Select(e => e.ObjectId).GetEnumerator();
+        public IEnumerator GetEnumerator() => Entities.Select(e => e.ObjectId).GetEnumerator();
     }
 
     public class LayerTableRecord : DBObject
@@ -337,7 +334,7 @@ namespace ZwSoft.ZwCAD.DatabaseServices
         public string Name { get; internal set; }
         internal List<ObjectId> Ids = new List<ObjectId>();
         internal override string ClassName => "AcDbGroup";
-        public ObjectId[] GetAllEntityIds() => Ids.Where(i => i.IsValid).ToArray();
+        public ObjectId[] GetAllEntityIds() => Ids.ToArray();
         public void Append(ObjectId id) { if (!Ids.Contains(id)) Ids.Add(id); }
         public bool Has(Entity entity) => Ids.Contains(entity.ObjectId);
     }
@@ -395,28 +392,25 @@ namespace ZwSoft.ZwCAD.DatabaseServices
         public void Reset() { _i = -1; }
     }
 
+    /// <summary>Hands out the drawing's objects; changes apply at once, and a closed transaction hands out none.</summary>
     public class Transaction : IDisposable
     {
-        readonly TransactionManager _tm;
-        internal Transaction(TransactionManager tm) { _tm = tm; }
+        bool _closed;
         public DBObject GetObject(ObjectId id, OpenMode mode) => GetObject(id, mode, false);
         public DBObject GetObject(ObjectId id, OpenMode mode, bool openErased)
         {
-            if (id.IsNull || (id.Object.IsErased && !openErased)) throw new Runtime.Exception(ErrorStatus.InvalidInput);
+            if (_closed) throw new Runtime.Exception(ErrorStatus.NotApplicable);
+            if (id.IsNull) throw new Runtime.Exception(ErrorStatus.InvalidInput);
             return id.Object;
         }
         public void AddNewlyCreatedDBObject(DBObject obj, bool add) { }
-        public void Commit() { _tm.Close(this); }
-        public void Abort() { _tm.Close(this); }
-        public void Dispose() { _tm.Close(this); }
+        public void Commit() { _closed = true; }
+        public void Dispose() { _closed = true; }
     }
 
     public class TransactionManager
     {
-        readonly List<Transaction> _open = new List<Transaction>();
-        public Transaction StartTransaction() { var tr = new Transaction(this); _open.Add(tr); return tr; }
-        public Transaction TopTransaction => _open.LastOrDefault();
-        internal void Close(Transaction tr) { _open.Remove(tr); }
+        public Transaction StartTransaction() => new Transaction();
     }
 
     public static class HostApplicationServices
@@ -452,7 +446,6 @@ namespace ZwSoft.ZwCAD.DatabaseServices
         internal BlockTable Blocks => _blocks;
         internal LayerTable Layers => _layers;
         internal DBDictionary Groups => _groups;
-        public string Filename { get; internal set; } = "";
 
         /// <summary>Gives the object a handle: its own when it has one not yet taken, else a new one above the highest.</summary>
         internal void Add(DBObject obj, long handle = 0)
@@ -475,7 +468,6 @@ namespace ZwSoft.ZwCAD.DatabaseServices
         public void ReadDwgFile(string fileName, FileShare share, bool allowCPConversion, string password)
         {
             DwgFile.Read(this, fileName);
-            Filename = fileName;
         }
 
         public void ReadDwgFile(string fileName, FileOpenMode mode, bool allowCPConversion, string password)

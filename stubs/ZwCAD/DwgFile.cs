@@ -122,10 +122,10 @@ namespace ZwSoft.ZwCAD.DatabaseServices
             foreach (var b in db.Blocks.Records.Skip(1))
             {
                 sb.AppendLine("BLOCK " + b.Name);
-                foreach (var e in b.Entities.Where(x => !x.IsErased)) sb.AppendLine("  " + line(e));
+                foreach (var e in b.Entities) sb.AppendLine("  " + line(e));
                 sb.AppendLine("ENDBLOCK");
             }
-            foreach (var e in db.ModelSpace.Entities.Where(x => !x.IsErased)) sb.AppendLine(line(e));
+            foreach (var e in db.ModelSpace.Entities) sb.AppendLine(line(e));
             foreach (var g in db.Groups.Groups)
                 sb.AppendLine(string.Join(" ", new[] { "GROUP", g.Name }.Concat(g.GetAllEntityIds().Select(i => i.Handle.ToString()))));
             File.WriteAllText(path, sb.ToString(), new UTF8Encoding(false));

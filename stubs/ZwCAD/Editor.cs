@@ -181,7 +181,7 @@ namespace ZwSoft.ZwCAD.EditorInput
             return new PromptEntityResult(PromptStatus.OK, best.ObjectId, p.Value);
         }
 
-        IEnumerable<Entity> modelSpace() => Document.Database.ModelSpace.Entities.Where(e => !e.IsErased);
+        IEnumerable<Entity> modelSpace() => Document.Database.ModelSpace.Entities;
 
         public PromptSelectionResult SelectAll(SelectionFilter filter) =>
             new PromptSelectionResult(new SelectionSet(modelSpace().Where(filter.Accepts).Select(e => e.ObjectId).ToArray()));

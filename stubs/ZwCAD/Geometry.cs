@@ -10,7 +10,6 @@ namespace ZwSoft.ZwCAD.Geometry
         public Point3d(double x, double y, double z) { X = x; Y = y; Z = z; }
         public static Point3d Origin => new Point3d(0, 0, 0);
         public double DistanceTo(Point3d p) => (p - this).Length;
-        public Vector3d GetVectorTo(Point3d p) => p - this;
         public static Vector3d operator -(Point3d a, Point3d b) => new Vector3d(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
         public static Point3d operator +(Point3d a, Vector3d v) => new Point3d(a.X + v.X, a.Y + v.Y, a.Z + v.Z);
         public static Point3d operator -(Point3d a, Vector3d v) => new Point3d(a.X - v.X, a.Y - v.Y, a.Z - v.Z);
@@ -30,24 +29,14 @@ namespace ZwSoft.ZwCAD.Geometry
         public double Length => Math.Sqrt(X * X + Y * Y + Z * Z);
         public double DotProduct(Vector3d v) => X * v.X + Y * v.Y + Z * v.Z;
         public Vector3d CrossProduct(Vector3d v) => new Vector3d(Y * v.Z - Z * v.Y, Z * v.X - X * v.Z, X * v.Y - Y * v.X);
-        public Vector3d TransformBy(Matrix3d m) => m.Apply(this);
+        public Vector3d TransformBy(Matrix3d m) => this;
         public static Vector3d operator *(Vector3d v, double s) => new Vector3d(v.X * s, v.Y * s, v.Z * s);
     }
 
-    /// <summary>Linear part (3x3, row-major) and translation of an affine transform.</summary>
+    /// <summary>The stand-in's only coordinate system is the world's, so every matrix is the identity.</summary>
     public struct Matrix3d
     {
-        double[] _m;
-        Vector3d _t;
-        double[] M => _m ?? new double[] { 1, 0, 0, 0, 1, 0, 0, 0, 1 };
         public static Matrix3d Identity => new Matrix3d();
-        public static Matrix3d Displacement(Vector3d v) => new Matrix3d { _t = v };
-        internal Vector3d Apply(Vector3d v)
-        {
-            var m = M;
-            return new Vector3d(m[0] * v.X + m[1] * v.Y + m[2] * v.Z, m[3] * v.X + m[4] * v.Y + m[5] * v.Z, m[6] * v.X + m[7] * v.Y + m[8] * v.Z);
-        }
-        internal Point3d Apply(Point3d p) => Point3d.Origin + Apply(p - Point3d.Origin) + _t;
     }
 
     public struct Scale3d
