@@ -43,7 +43,13 @@ namespace OblaTro.Tests
         /// <summary>Runs the command's body (behind its licence gate) with the lines typed; gives what it printed.</summary>
         public static string Run(object command, params string[] typed)
         {
-            return Type(() => command.GetType().GetMethod("Evaluate", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(command, null), typed);
+            return Type(() => Call(command, "Evaluate"), typed);
+        }
+
+        /// <summary>Calls the command's protected method.</summary>
+        public static object Call(object command, string method)
+        {
+            return command.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(command, null);
         }
 
         public static string Type(Action action, params string[] typed)
@@ -88,7 +94,6 @@ namespace OblaTro.Tests
         /// <summary>The block references of that block in model space.</summary>
         public static BlockReference[] Inserts(string block)
         {
-            var db = HostApplicationServices.WorkingDatabase;
             return CadApplication.DocumentManager.MdiActiveDocument.Editor
                 .SelectAll(new SelectionFilter(new[] { new TypedValue((int)DxfCode.Start, "INSERT") })).Value.GetObjectIds()
                 .Select(id => (BlockReference)id.GetObject(OpenMode.ForRead)).Where(b => b.Name == block).ToArray();

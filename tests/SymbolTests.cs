@@ -29,8 +29,7 @@ namespace OblaTro.Tests
         {
             Drawing.Open("front.dwg");
             var cmd = Drawing.Create<WashingSymbols_cmd>();
-            var status = (ErrorStatus)typeof(WashingSymbols_cmd).GetMethod("Initialize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(cmd, null);
-            Assert.NotEqual(ErrorStatus.OK, status);
+            Assert.NotEqual(ErrorStatus.OK, (ErrorStatus)Drawing.Call(cmd, "Initialize"));
 
             int before = Drawing.Entities();
             string printed;

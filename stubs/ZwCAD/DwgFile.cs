@@ -30,18 +30,16 @@ namespace ZwSoft.ZwCAD.DatabaseServices
             BlockTableRecord owner = db.ModelSpace;
             var groups = new List<string[]>();
             int lineNo = 0;
-            string[] lines = File.ReadAllLines(path, Encoding.UTF8);
+            string[][] lines = File.ReadAllLines(path, Encoding.UTF8).Select(l => l.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries)).ToArray();
             // New objects (attributes) take handles above every handle in the file.
-            foreach (string raw in lines)
+            foreach (string[] t in lines)
             {
-                string[] t = raw.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
                 if (t.Length > 1 && (t[0] == "LINE" || t[0] == "PLINE" || t[0] == "INSERT") && long.TryParse(t[1], NumberStyles.HexNumber, inv, out long h))
                     db.Reserve(h);
             }
-            foreach (string raw in lines)
+            foreach (string[] t in lines)
             {
                 lineNo++;
-                string[] t = raw.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
                 if (t.Length == 0 || t[0].StartsWith("#")) continue;
                 try
                 {
