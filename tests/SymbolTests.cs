@@ -10,7 +10,7 @@ namespace OblaTro.Tests
     public class SymbolTests
     {
         [Fact]
-        public void SymbolInsidePieceGoesOnEverySizeAndOutsideJoinsNoGroup()
+        public void SymbolInsidePieceGoesOnEverySizeAndSize0AndOutsideJoinsNoGroup()
         {
             Drawing.Open("front.dwg");
             var cmd = Drawing.Create<TechnologicalNodes_cmd>();
@@ -20,6 +20,7 @@ namespace OblaTro.Tests
             var inside = Drawing.Inserts("T1").Where(n => n.Position == new Point3d(50, 60, 0)).ToArray();
             Assert.True(inside.Single(n => n.Layer == "38~").InGroup("Front|38"));
             Assert.True(inside.Single(n => n.Layer == "^40~").InGroup("Front|40"));
+            Assert.True(inside.Single(n => n.Layer == "0~").InGroup("Front|0"));
             var outside = Drawing.Inserts("T1").Single(n => n.Position == new Point3d(500, 500, 0));
             Assert.False(outside.InGroup("Front|38") || outside.InGroup("Front|40"));
         }
