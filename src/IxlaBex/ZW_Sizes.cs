@@ -4,8 +4,8 @@ namespace IxlaBex {
   public class ZW_Sizes :Sizes {
 
     /// <summary>
-    /// The active sizes of the working drawing, one per size, in layer order; layer "0" and the
-    /// form-validation marker layer are left out.
+    /// The active sizes of the working drawing, one per size, in layer order; the layers of size "0"
+    /// ("0", "0~", ...) and the form-validation marker layer are left out.
     /// </summary>
     public ZW_Sizes() {
       var db = HostApplicationServices.WorkingDatabase;
@@ -13,7 +13,7 @@ namespace IxlaBex {
         var layers = (LayerTable)tr.GetObject(db.LayerTableId, OpenMode.ForRead);
         foreach (ObjectId id in layers) {
           string name = ((LayerTableRecord)tr.GetObject(id, OpenMode.ForRead)).Name;
-          if (name == "0" || name == FormValidationLayerName)
+          if (Size_Layer.GetSizeNameByLayerName(name) == "0" || name == FormValidationLayerName)
             continue;
           var size = Size_Layer.GetSizeByLayerName(name);
           if (!Has(size))
