@@ -33,6 +33,7 @@ namespace IxlaBex
 
         private void Evaluate()
         {
+            int passed = 0;
             foreach (var test in _tests)
             {
                 try
@@ -49,6 +50,10 @@ namespace IxlaBex
                         ZWPrinter.Print("failed to evaluate test:" + test.ToString());
                         ZWPrinter.Print(test.ErrorMessage);
                     }
+                    else
+                    {
+                        passed++;
+                    }
                 }
                 catch (System.Exception ex)
                 {
@@ -59,8 +64,7 @@ namespace IxlaBex
                     test.CleanUp();
                 }
             }
-            // Prints the total count of tests run, not the number that passed.
-            ZWPrinter.Print(_tests.Count.ToString()+" passed ");
+            ZWPrinter.Print(passed.ToString()+" passed ");
 
         }
     }

@@ -50,9 +50,7 @@ namespace IxlaBex.tests
                             ZWLibrary.ObjectIdExtender.fromHandle("29C8"), "158", tr);
 
                         (tr.GetObject(id, OpenMode.ForWrite) as Entity).ColorIndex = 40;
-                        // The assert result is not used, and Evaluate returns false even on
-                        // success.
-                        ZWAssert.Assert(id.Handle.ToString(), "29C0");
+                        return ZWAssert.Assert(id.Handle.ToString(), "29C0");
                     }
                     catch (Exception ex)
                     {
