@@ -13,9 +13,9 @@ namespace IxlaBex {
         var layers = (LayerTable)tr.GetObject(db.LayerTableId, OpenMode.ForRead);
         foreach (ObjectId id in layers) {
           string name = ((LayerTableRecord)tr.GetObject(id, OpenMode.ForRead)).Name;
-          if (Size_Layer.GetSizeNameByLayerName(name) == "0" || name == FormValidationLayerName)
-            continue;
           var size = Size_Layer.GetSizeByLayerName(name);
+          if (size.Name == "0" || name == FormValidationLayerName)
+            continue;
           if (!Has(size))
             Add(size);
         }
