@@ -2,6 +2,8 @@ using System.Linq;
 using IxlaBex;
 using IxlaBex.commands;
 using Xunit;
+using ZWLibrary;
+using ZwSoft.ZwCAD.DatabaseServices;
 using ZwSoft.ZwCAD.Geometry;
 using ZwSoft.ZwCAD.Runtime;
 
@@ -15,7 +17,7 @@ namespace OblaTro.Tests
             Drawing.Open("front.dwg");
             var cmd = Drawing.Create<TechnologicalNodes_cmd>();
             Drawing.ChooseTemplate("T1");
-            Drawing.Run(cmd, "50,60", "500,500");
+            Drawing.Run(cmd, "50,60", "500,500", "440,50");
 
             var inside = Drawing.Inserts("T1").Where(n => n.Position == new Point3d(50, 60, 0)).ToArray();
             Assert.True(inside.Single(n => n.Layer == "38~").InGroup("Front|38"));
@@ -23,6 +25,25 @@ namespace OblaTro.Tests
             Assert.True(inside.Single(n => n.Layer == "0~").InGroup("Front|0"));
             var outside = Drawing.Inserts("T1").Single(n => n.Position == new Point3d(500, 500, 0));
             Assert.False(outside.InGroup("Front|38") || outside.InGroup("Front|40"));
+
+            // Back is drawn at size 38 only: its other sizes' groups are made
+            var back = Drawing.Inserts("T1").Where(n => n.Position == new Point3d(440, 50, 0)).ToArray();
+            Assert.True(back.Single(n => n.Layer == "^40~").InGroup("Back|40"));
+            Assert.True(back.Single(n => n.Layer == "0~").InGroup("Back|0"));
+        }
+
+        [Fact]
+        public void CloneOfAnEntityIsAddedToTheFormsSizeLayerAndGroup()
+        {
+            Drawing.Open("front.dwg");
+            ActiveSizes.Refresh();
+            using (var tr = HostApplicationServices.WorkingDatabase.TransactionManager.StartTransaction())
+            {
+                Assert.Equal(ErrorStatus.OK, new FormTechAppender(new Forma("Front", "40"), tr).Clone("111".fromHandle(), out ObjectId clone));
+                var copy = (BlockReference)tr.GetObject(clone, OpenMode.ForRead);
+                Assert.Equal("^40~", copy.Layer);
+                Assert.True(copy.InGroup("Front|40"));
+            }
         }
 
         [Fact]

@@ -32,8 +32,11 @@ namespace IxlaBex
                 cloneId = ObjectId.Null;
                 return ErrorStatus.OK;
             }
-            Entity mycl = (_tr.GetObject(id, OpenMode.ForRead) as Entity).Clone() as Entity;
-            cloneId = mycl.ObjectId;
+            ErrorStatus es = ZWDrawer.Clone(_tr.GetObject(id, OpenMode.ForRead) as Entity, out cloneId, this._tr);
+            if (es != ErrorStatus.OK)
+            {
+                return es;
+            }
             format(cloneId);
 
             return ErrorStatus.OK;

@@ -43,8 +43,15 @@ namespace IxlaBex
 
         private void addToGroup(ObjectId id)
         {
-            // Throws when the group does not exist, since ByName can return null there.
+            // A size whose group is not in the drawing yet gets its group here.
             Group g = this.GetGroupName().ByName();
+            if (g == null)
+            {
+                var db = HostApplicationServices.WorkingDatabase;
+                g = new Group();
+                ((DBDictionary)db.GroupDictionaryId.GetObject(OpenMode.ForWrite)).SetAt(this.GetGroupName(), g);
+                db.TransactionManager.AddNewlyCreatedDBObject(g, true);
+            }
             g.UpgradeOpen();
             g.Append(id);
         }

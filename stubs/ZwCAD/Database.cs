@@ -411,6 +411,7 @@ namespace ZwSoft.ZwCAD.DatabaseServices
     public class TransactionManager
     {
         public Transaction StartTransaction() => new Transaction();
+        public void AddNewlyCreatedDBObject(DBObject obj, bool add) { }
     }
 
     public static class HostApplicationServices
