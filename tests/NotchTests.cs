@@ -47,6 +47,18 @@ namespace OblaTro.Tests
         }
 
         [Fact]
+        public void CurveOfNoPieceGetsNoNotchAndNoError()
+        {
+            Drawing.Open("front.dwg");
+            var cmd = Drawing.Create<NotchInsert_cmd>();
+            Drawing.ChooseTemplate("N1");
+            string printed = Drawing.Run(cmd, "50,200", "30,200", "10", "50,210");
+
+            Assert.Empty(Drawing.Inserts("N1"));
+            Assert.DoesNotContain("Object reference", printed);
+        }
+
+        [Fact]
         public void PaletteMovesOnlyThatSizesNotchToTheTypedDistance()
         {
             var notches = placeNotch();

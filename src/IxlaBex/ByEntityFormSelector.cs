@@ -16,9 +16,13 @@ namespace IxlaBex
 
         public Forma Form()
         {
-            // ByGroupName returns null for a name without the separator, so fg is not checked here
-            // and may be null.
-            FormGroup fg = FormGroup.ByGroupName(_ent.ByEntity().Name);
+            // An entity in no group, or in one whose name lacks the separator, belongs to no part.
+            Group g = _ent.ByEntity();
+            FormGroup fg = g == null ? null : FormGroup.ByGroupName(g.Name);
+            if (fg == null)
+            {
+                return new NullForm();
+            }
             return new Forma(fg.Name, fg.Size);
         }
     }

@@ -30,7 +30,7 @@ namespace IxlaBex {
         var curve = (ZwSoft.ZwCAD.DatabaseServices.Curve)_tr.GetObject(BaseCurve, OpenMode.ForRead);
         if (curve != null) {
           var form = new ByEntityFormSelector(curve).Form();
-          if (form != null) {
+          if (form.IsValid()) {
             var appender = new FormTechAppender(form, _tr);
             // The block is inserted first and then added to the form found from the curve, so a
             // curve that belongs to no form gets no notch.
