@@ -16,7 +16,7 @@ namespace OblaTro.Tests
         /// </summary>
         [Theory]
         [InlineData(3, 5, 0, 8)]      // too near the start: forward
-        [InlineData(98, 5, 0, 95)]    // too near the end: back from the end
+        [InlineData(98, 5, 0, 93)]    // too near the end: back from the base point
         [InlineData(50, 10, 0, 40)]   // both sides fit: the side nearer the reference (0,0)
         [InlineData(50, 10, 100, 60)] // both sides fit: the side nearer the reference (100,0)
         [InlineData(30, 150, 0, 0)]   // longer than the curve: at the start
@@ -42,6 +42,9 @@ namespace OblaTro.Tests
             {
                 // 38's left edge runs from point 4 to 1, 40's from 1 to 4
                 Assert.Equal("204".fromHandle(), "104".fromHandle().GetCorespondingOnSize("40", tr));
+
+                // the curve through size points 1 and 2
+                Assert.Equal("101".fromHandle(), IxlaBex.Curve.Select(1, 2, "38", tr).Id);
 
                 // the dart is on size 38 only
                 var dart = new NotchInserter("40", tr) { BaseCurve = "105".fromHandle().GetCorespondingOnSize("40", tr), Distance = 1, Template = "N1" };

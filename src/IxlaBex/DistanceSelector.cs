@@ -60,9 +60,9 @@ namespace IxlaBex
 
         internal static ObjectIdCollection GetCurves(ZwSoft.ZwCAD.Geometry.Point3d p1, ZwSoft.ZwCAD.Geometry.Point3d p2)
         {
-            // The start filter matches the DXF type name given.
+            // The start filter takes the DXF names of the curve types that Curve accepts.
             TypedValue[] filList = new TypedValue[1] {
-                        new TypedValue((int)DxfCode.Start, "Curve")
+                        new TypedValue((int)DxfCode.Start, "LINE,LWPOLYLINE,SPLINE,ARC,CIRCLE")
                     };
 
             SelectionFilter acSelFtr = new SelectionFilter(filList);

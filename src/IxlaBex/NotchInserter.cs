@@ -101,10 +101,10 @@ namespace IxlaBex {
         // 8.
         if (baseDist < Distance)
           return crv.GetParameterAtDistance(baseDist + Distance);
-        // Too close to the end to go forward, so the notch is measured back from the end: length
-        // 100 and distance 5 give 95.
+        // Too close to the end to go forward, so the notch goes back: base 98 and distance 5 give
+        // 93.
         if (baseDist + Distance > DistAtParam3)
-          return crv.GetParameterAtDistance(DistAtParam3 - Distance);
+          return crv.GetParameterAtDistance(baseDist - Distance);
 
         double paramShorter = crv.GetParameterAtDistance(baseDist + Distance);
         double paramLonger = crv.GetParameterAtDistance(baseDist - Distance);
