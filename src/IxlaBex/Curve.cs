@@ -91,7 +91,7 @@ namespace IxlaBex
                 return true;
             }
 
-            if (entitytype.Contains("AcDbArc"))
+            if (entitytype.Equals("AcDbArc"))
             {
                 return true;
             }
