@@ -25,9 +25,16 @@ namespace IxlaBex {
       // Stored statically because Update needs it to turn the dragged point into an angle in the
       // current UCS.
       ucs = ed.CurrentUserCoordinateSystem;
+      var br = (BlockReference)Entity;
+      double rotation = br.Rotation;
       PromptResult res =
         ed.Drag(this);
       var stat = res.Status;
+      // A cancelled drag puts the notch back as it was, and Angle gives that rotation.
+      if (stat != PromptStatus.OK) {
+        Angle = rotation;
+        br.Rotation = rotation;
+      }
     }
 
     protected override SamplerStatus Sampler(JigPrompts prompts) {
