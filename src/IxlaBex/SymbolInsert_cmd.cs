@@ -70,8 +70,6 @@ namespace IxlaBex
 
                     this.insertSymols();
                 }
-
-                _entity.Dispose();
             }
             catch (System.Exception e)
             {
@@ -81,6 +79,10 @@ namespace IxlaBex
                     return;
                 }
                 ZWPrinter.Print(e);
+            }
+            finally
+            {
+                _entity?.Dispose();
             }
         }
 
@@ -107,10 +109,13 @@ namespace IxlaBex
             catch (System.Exception e)
             {
                 ZWPrinter.Print(e);
+                // A placement that failed part way is dropped whole.
+                this._tr?.Dispose();
+                this._tr = null;
             }
             finally
             {
-                // Commit runs in finally so the transaction is closed even when cloning throws.
+                // Commit runs in finally; after a failure the transaction is already closed.
                 this.commit();
             }
         }
@@ -126,6 +131,7 @@ namespace IxlaBex
                 return ErrorStatus.EntityDoesNotExist;
             }
 
+            this._entity?.Dispose();
             this._entity = new BlockReference(ZwSoft.ZwCAD.Geometry.Point3d.Origin, this.Symbol);
             this._entity.ScaleFactors = new Scale3d(this._templateSelector.MarkSize);
             return ErrorStatus.OK;
@@ -189,6 +195,7 @@ namespace IxlaBex
             if (this._tr != null)
             {
                 this._tr.Commit();
+                this._tr.Dispose();
                 this._tr = null;
             }
         }
