@@ -137,8 +137,7 @@ namespace IxlaBex
 
 
             // A missing or unparsable cell throws inside the transaction. The transaction is then
-            // disposed without Commit, so the drawing stays unchanged and the edit is dropped
-            // silently.
+            // disposed without Commit, so the drawing stays unchanged, and the error is printed.
             try
             {
 
@@ -165,8 +164,9 @@ namespace IxlaBex
                 }
     
             }
-            catch(Exception)
+            catch(Exception ex)
             {
+                ZWPrinter.Print(ex);
                 return;
             }
         }

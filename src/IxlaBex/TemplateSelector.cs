@@ -84,6 +84,7 @@ namespace IxlaBex
             dlg.ShowDialog();
             _params.Selected = dlg.Selected;
             _params.Size = dlg.MarkSize;
+            dlg.Dispose();
         }
 
         public TemplateSelectorSelectedParams Params
