@@ -37,9 +37,9 @@ namespace ZWLibrary
         public ErrorStatus Evaluate()
         {
             Document doc = Application.DocumentManager.MdiActiveDocument;
-            doc.LockDocument();
             Database database = doc.Editor.Document.Database;
 
+            using (doc.LockDocument())
             using (Transaction tr = database.TransactionManager.StartTransaction())
             {
                 ErrorStatus res = import(_path, database, tr, out _definition);

@@ -68,6 +68,7 @@ namespace ZWLibrary
                 ResultBuffer cmd = new ResultBuffer();
                 cmd.Add(new TypedValue(RTSTR, "\\"));
                 acedCmd(cmd.UnmanagedObject);
+                cmd.Dispose();
             }
         }
 

@@ -37,6 +37,8 @@ namespace ZWLibrary
                 }
             }
             string path = Path.GetDirectoryName(_path) + Path.GetFileNameWithoutExtension(_path);
+            imageFromFile1.Dispose();
+            MyVar.Dispose();
             return destImage;
         }
     }
