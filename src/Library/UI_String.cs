@@ -8,7 +8,7 @@ namespace Library
     {
         public static IEnumerable<string> Split(this string str, int length)
         {
-            return Enumerable.Range(0, str.Length / length).Select(i => str.Substring(i * length, length));
+            return Enumerable.Range(0, (str.Length + length - 1) / length).Select(i => str.Substring(i * length, Math.Min(length, str.Length - i * length)));
         }
 
         public static bool IsEmpty(this string str)
