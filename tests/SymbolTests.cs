@@ -56,7 +56,7 @@ namespace OblaTro.Tests
             int before = Drawing.Entities();
             string printed;
             using (Drawing.ChooseTemplate("W1"))
-                printed = Drawing.Type(WashingSymbols_cmd.InsertNotch_Start, "50,60");
+                printed = Drawing.Type(WashingSymbols_cmd.InsertWashingSymbols_Start, "50,60");
             Assert.Contains("licence is not active", printed);
             Assert.Equal(before, Drawing.Entities());
         }

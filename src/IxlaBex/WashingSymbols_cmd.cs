@@ -15,7 +15,7 @@ namespace IxlaBex
         /// saved after Evaluate.
         /// </summary>
         [CommandMethod("IxlaBex:WashingSymbols")]
-        public static void InsertNotch_Start()
+        public static void InsertWashingSymbols_Start()
         {
             WashingSymbols_cmd cmd = new WashingSymbols_cmd();
             if (cmd.Initialize() != ErrorStatus.OK)

@@ -25,7 +25,7 @@ namespace IxlaBex.commands
 
         }
         [CommandMethod("IxlaBex:Symbols")]
-        public static void InsertNotch_Start()
+        public static void InsertAdditionalSymbols_Start()
         {
             var create = new AdditionalSymbolsInser_cmd(mem);
             ErrorStatus result = create.Initialize();

@@ -22,7 +22,7 @@ namespace IxlaBex.commands
 
         }
         [CommandMethod("IxlaBex:TechNodes")]
-        public static void InsertNotch_Start()
+        public static void InsertTechnologicalNodes_Start()
         {
             var create = new TechnologicalNodes_cmd();
             ErrorStatus result = create.Initialize();
