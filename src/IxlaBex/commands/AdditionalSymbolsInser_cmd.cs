@@ -27,15 +27,14 @@ namespace IxlaBex.commands
         [CommandMethod("IxlaBex:Symbols")]
         public static void InsertAdditionalSymbols_Start()
         {
-            var create = new AdditionalSymbolsInser_cmd(mem);
-            ErrorStatus result = create.Initialize();
-            if (result != ErrorStatus.OK)
+            var cmd = new AdditionalSymbolsInser_cmd(mem);
+            if (cmd.Initialize() != ErrorStatus.OK)
             {
                 return;
             }
-            create.Evaluate();
+            cmd.Evaluate();
             // Finalize runs even when Evaluate does not finish its work.
-            create.Finalize();
+            cmd.Finalize();
         }
 
         protected override void saveMem()

@@ -24,14 +24,13 @@ namespace IxlaBex.commands
         [CommandMethod("IxlaBex:TechNodes")]
         public static void InsertTechnologicalNodes_Start()
         {
-            var create = new TechnologicalNodes_cmd();
-            ErrorStatus result = create.Initialize();
-            if (result != ErrorStatus.OK)
+            var cmd = new TechnologicalNodes_cmd();
+            if (cmd.Initialize() != ErrorStatus.OK)
             {
                 return;
             }
-            create.Evaluate();
-            create.Finalize();
+            cmd.Evaluate();
+            cmd.Finalize();
         }
 
         protected override void saveMem()
