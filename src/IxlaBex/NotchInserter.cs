@@ -78,24 +78,23 @@ namespace IxlaBex {
     /// </summary>
     private double recalculatedParam(ZwSoft.ZwCAD.DatabaseServices.Curve crv) {
       try {
-        var param1 = crv.StartParam;
-        var param2 = crv.EndParam;
+        var startParam = crv.StartParam;
+        var endParam = crv.EndParam;
 
-        var DistAtParam3 = crv.GetDistanceAtParameter(crv.EndParam);
+        var length = crv.GetDistanceAtParameter(crv.EndParam);
         if (Distance < 0)
           return 0;
-        if (DistAtParam3 < Distance)
+        if (length < Distance)
           return 0;
 
         // A base parameter before the start is measured from the start, and one past the end is
         // measured back from the end.
-        if (BaseParam < param1)
+        if (BaseParam < startParam)
           return crv.GetParameterAtDistance(Distance);
 
-        if (BaseParam > param2)
-          return crv.GetParameterAtDistance(crv.GetDistanceAtParameter(crv.EndParam) - Distance);
+        if (BaseParam > endParam)
+          return crv.GetParameterAtDistance(length - Distance);
 
-        var point = crv.GetPointAtParameter(BaseParam);
         var baseDist = crv.GetDistanceAtParameter(BaseParam);
         // Too close to the start to go back, so the notch goes forward: base 3 and distance 5 give
         // 8.
@@ -103,35 +102,34 @@ namespace IxlaBex {
           return crv.GetParameterAtDistance(baseDist + Distance);
         // Too close to the end to go forward, so the notch goes back: base 98 and distance 5 give
         // 93.
-        if (baseDist + Distance > DistAtParam3)
+        if (baseDist + Distance > length)
           return crv.GetParameterAtDistance(baseDist - Distance);
 
-        double paramShorter = crv.GetParameterAtDistance(baseDist + Distance);
-        double paramLonger = crv.GetParameterAtDistance(baseDist - Distance);
-        double distShorter = baseDist + Distance;
-        double distLonger = baseDist - Distance;
-        var distEnd = crv.GetDistanceAtParameter(crv.EndParam);
+        double paramForward = crv.GetParameterAtDistance(baseDist + Distance);
+        double paramBack = crv.GetParameterAtDistance(baseDist - Distance);
+        double distForward = baseDist + Distance;
+        double distBack = baseDist - Distance;
 
-        if (distShorter >= 0 && distLonger < 0) {
-          return paramShorter;
+        if (distForward >= 0 && distBack < 0) {
+          return paramForward;
         }
-        if (distShorter < 0 && distLonger >= 0) {
-          return paramLonger;
+        if (distForward < 0 && distBack >= 0) {
+          return paramBack;
         }
-        if (distShorter < distEnd && distLonger >= distEnd) {
-          return paramShorter;
+        if (distForward < length && distBack >= length) {
+          return paramForward;
         }
-        if (distLonger < distEnd && distShorter >= distEnd) {
-          return paramLonger;
+        if (distBack < length && distForward >= length) {
+          return paramBack;
         }
-        var shorter = crv.GetPointAtParameter(paramShorter);
-        var longer = crv.GetPointAtParameter(paramLonger);
+        var forward = crv.GetPointAtParameter(paramForward);
+        var back = crv.GetPointAtParameter(paramBack);
         // When both sides fit, the candidate nearer the picked reference point wins, so the click
         // chooses the direction.
-        if (shorter.DistanceTo(ReferencePoint) < longer.DistanceTo(ReferencePoint)) {
-          return paramShorter;
+        if (forward.DistanceTo(ReferencePoint) < back.DistanceTo(ReferencePoint)) {
+          return paramForward;
         } else {
-          return paramLonger;
+          return paramBack;
         }
       } catch (System.SystemException e) {
         ZWPrinter.Print(e);
