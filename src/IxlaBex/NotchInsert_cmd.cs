@@ -60,13 +60,13 @@ namespace IxlaBex {
           _notches = new NotchInserters();
           _notches.SetTemplate(importer.BlockName);
           insertNotches();
-          var handlerQ = new IxlaBex_dlg_handler();
+          var handler = new IxlaBex_dlg_handler();
           // The handler is locked while every new notch is registered and unlocked afterwards.
-          handlerQ.Lockhandler();
+          handler.Lockhandler();
           foreach (var notch in _notches) {
-            handlerQ.Set(notch);
+            handler.Set(notch);
           }
-          handlerQ.UnLockhandler();
+          handler.UnLockhandler();
         } catch (System.Exception e) {
           // A cancelled command ends the pass quietly; other errors are printed and the loop
           // continues.
@@ -99,7 +99,7 @@ namespace IxlaBex {
     private void insertNotches() {
       _calc.Curve = _curveselector.Selected;
       _calc.BasePoint = _pointselector.Selected;
-            _calc.Reference = _curveselector.PickedPoint;
+      _calc.Reference = _curveselector.PickedPoint;
       _calc.Distance = _distSelector.Selected;
       // The parameter is computed once on the picked curve and reused for every size.
       _calc.Evaluate();
@@ -120,7 +120,6 @@ namespace IxlaBex {
       _notches.Evaluate();
 
       try {
-        double Angle = 0.0;
         var curve = _tr.GetObject(_curveselector.Selected, OpenMode.ForRead) as Entity;
         if (curve == null)
           return;
@@ -139,8 +138,7 @@ namespace IxlaBex {
 
         var jigRot = new NotchesJigRotator(brNotch);
         jigRot.Evaluate();
-        Angle = jigRot.Angle;
-        _notches.SetAngle(Angle);
+        _notches.SetAngle(jigRot.Angle);
       } catch (System.Exception e) {
         ZWPrinter.Print(e);
       }

@@ -29,9 +29,8 @@ namespace IxlaBex {
       double rotation = br.Rotation;
       PromptResult res =
         ed.Drag(this);
-      var stat = res.Status;
       // A cancelled drag puts the notch back as it was, and Angle gives that rotation.
-      if (stat != PromptStatus.OK) {
+      if (res.Status != PromptStatus.OK) {
         Angle = rotation;
         br.Rotation = rotation;
       }
