@@ -64,7 +64,7 @@ namespace IxlaBex
         internal void InsertSize(IxlaBexSize size)
         {
             int index = Grid.Rows.Add();
-            Grid.Rows[index].Cells["IDS_SizeColumnHeader"].Value = size.Name.ToString();
+            Grid.Rows[index].Cells["IDS_SizeColumnHeader"].Value = size.Name;
         }
 
         internal void ClearSizes()

@@ -48,7 +48,7 @@ namespace IxlaBex
             {
                 return SizePoint.NullSizePoint;
             }
-            string sn = Size_Layer.GetSizeNameByLayerName(((Entity)br).Layer);
+            string sn = Size_Layer.GetSizeNameByLayerName(br.Layer);
             Point3d pos = br.Position;
 
 
@@ -65,9 +65,9 @@ namespace IxlaBex
 
         public static SizePoint Select(int number, string sizeName, Transaction tr)
         {
-            foreach (object id in SelectAllSizePoints(sizeName))
+            foreach (ObjectId id in SelectAllSizePoints(sizeName))
             {
-                SizePoint sp = SizePointFactory.Create((ObjectId)id, tr);
+                SizePoint sp = SizePointFactory.Create(id, tr);
 
                 // The first match wins; duplicate numbers beyond it are ignored.
                 if (sp.Number == number && sp.Size == sizeName)
