@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
-using System.IO;
 using ZwSoft.ZwCAD.DatabaseServices;
 
 namespace ZWLibrary
@@ -16,9 +15,9 @@ namespace ZWLibrary
 
         public System.Drawing.Image GetImage(Size size)
         {
-            Database MyVar = new Database(false, false);
-            MyVar.ReadDwgFile(_path, FileOpenMode.OpenForReadAndAllShare, false, null);
-            Bitmap imageFromFile1 = MyVar.ThumbnailBitmap;
+            Database db = new Database(false, false);
+            db.ReadDwgFile(_path, FileOpenMode.OpenForReadAndAllShare, false, null);
+            Bitmap thumbnail = db.ThumbnailBitmap;
             Rectangle destRect = new Rectangle(0, 0, size.Width, size.Height);
             Bitmap destImage = new Bitmap(size.Width, size.Height);
 
@@ -33,12 +32,11 @@ namespace ZWLibrary
                 using (ImageAttributes wrapMode = new ImageAttributes())
                 {
                     wrapMode.SetWrapMode(WrapMode.TileFlipXY);
-                    graphics.DrawImage(imageFromFile1, destRect, 0, 0, imageFromFile1.Width, imageFromFile1.Height, GraphicsUnit.Pixel, wrapMode);
+                    graphics.DrawImage(thumbnail, destRect, 0, 0, thumbnail.Width, thumbnail.Height, GraphicsUnit.Pixel, wrapMode);
                 }
             }
-            string path = Path.GetDirectoryName(_path) + Path.GetFileNameWithoutExtension(_path);
-            imageFromFile1.Dispose();
-            MyVar.Dispose();
+            thumbnail.Dispose();
+            db.Dispose();
             return destImage;
         }
     }
