@@ -32,9 +32,9 @@ namespace IxlaBex
             }
             if (curves == null) return ObjectId.Null;
 
-            Curve o = new Curve(objectId, tr);
-            SizePoint origin_start = o.P1;
-            SizePoint origin_end = o.P2;
+            Curve origin = new Curve(objectId, tr);
+            SizePoint origin_start = origin.P1;
+            SizePoint origin_end = origin.P2;
             foreach (ObjectId curveId in curves)
             {
                 SizePoint start = new Curve(curveId, tr).P1;
@@ -63,32 +63,32 @@ namespace IxlaBex
         /// Gives the gaps between each end of baseCurve and its nearest point on the other curve;
         /// false, with both 0, on a null cast or failure.
         /// </summary>
-        private static bool getDistances(ObjectId id, ZwSoft.ZwCAD.DatabaseServices.Curve baseCurve, Transaction tr, out double xD1, out double xD2)
+        private static bool getDistances(ObjectId id, ZwSoft.ZwCAD.DatabaseServices.Curve baseCurve, Transaction tr, out double startGap, out double endGap)
         {
             var correspondingCurve = (ZwSoft.ZwCAD.DatabaseServices.Curve)tr.GetObject(id, OpenMode.ForRead);
 
             if (correspondingCurve == null)
             {
-                xD1 = 0;
-                xD2 = 0;
+                startGap = 0;
+                endGap = 0;
                 return false;
             }
 
 
             try
             {
-                Point3d point3D1 = baseCurve.StartPoint;
-                Point3d point3D2 = baseCurve.EndPoint;
-                Point3d closestPointTo = correspondingCurve.GetClosestPointTo(point3D1, false);
-                Point3d point3D3 = correspondingCurve.GetClosestPointTo(point3D2, false);
-                xD1 = closestPointTo.DistanceTo(point3D1);
-                xD2 = point3D3.DistanceTo(point3D2);
+                Point3d start = baseCurve.StartPoint;
+                Point3d end = baseCurve.EndPoint;
+                Point3d closestToStart = correspondingCurve.GetClosestPointTo(start, false);
+                Point3d closestToEnd = correspondingCurve.GetClosestPointTo(end, false);
+                startGap = closestToStart.DistanceTo(start);
+                endGap = closestToEnd.DistanceTo(end);
                 return true;
             }
             catch
             {
-                xD1 = 0;
-                xD2 = 0;
+                startGap = 0;
+                endGap = 0;
                 return false;
             }
         }

@@ -98,13 +98,13 @@ namespace IxlaBex
                 string pname = this.SelectedPartName;
                 if (string.IsNullOrEmpty(pname))
                 {
-                    ObjectId imentId;
-                    ZWDrawer.Clone(this._entity, out imentId, _tr);
+                    ObjectId cloneId;
+                    ZWDrawer.Clone(this._entity, out cloneId, _tr);
                     return;
                 }
 
-                PartTechAppender form = new PartTechAppender(pname);
-                form.Clone(this._entity, _tr);
+                PartTechAppender appender = new PartTechAppender(pname);
+                appender.Clone(this._entity, _tr);
             }
             catch (System.Exception e)
             {
