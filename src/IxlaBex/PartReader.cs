@@ -1,6 +1,5 @@
 using ZwSoft.ZwCAD.DatabaseServices;
 using ZwSoft.ZwCAD.Geometry;
-using IxlaBex;
 
 namespace IxlaBex {
   static class PartReader {
@@ -10,8 +9,8 @@ namespace IxlaBex {
     /// </summary>
     public static bool Contains(this Part part, Point3d px, Transaction tr) {
       for (int i = 0; i < ActiveSizes.Length(); i++) {
-        var sc = ActiveSizes.Get(i);
-        if (new Forma(part.Name, sc.Name).Contains(px, tr)) {
+        var size = ActiveSizes.Get(i);
+        if (new Forma(part.Name, size.Name).Contains(px, tr)) {
           return true;
         }
       }
