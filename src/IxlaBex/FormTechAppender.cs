@@ -25,25 +25,13 @@ namespace IxlaBex
 
         internal ErrorStatus Clone(ObjectId id, out ObjectId cloneId)
         {
-            // For an invalid form, returns OK with a null id, so callers cannot tell it from a
-            // real copy by the status.
-            if (!this._form.IsValid())
-            {
-                cloneId = ObjectId.Null;
-                return ErrorStatus.OK;
-            }
-            ErrorStatus es = ZWDrawer.Clone(_tr.GetObject(id, OpenMode.ForRead) as Entity, out cloneId, this._tr);
-            if (es != ErrorStatus.OK)
-            {
-                return es;
-            }
-            format(cloneId);
-
-            return ErrorStatus.OK;
+            return Clone(_tr.GetObject(id, OpenMode.ForRead) as Entity, out cloneId);
         }
 
         internal ErrorStatus Clone(Entity entity, out ObjectId cloneId)
         {
+            // For an invalid form, returns OK with a null id, so callers cannot tell it from a
+            // real copy by the status.
             if (!this._form.IsValid())
             {
                 cloneId = ObjectId.Null;
